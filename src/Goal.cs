@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Goal : MonoBehaviour {
+
+	void OnCollisionEnter(Collision other){
+	    // Matches by object name, so only the car body collider loads the next stage.
+	    if (other.transform.name == "Car_01_Body"){
+	        Application.LoadLevel("MainGame2");
+	    }
+	}		
+
+}
