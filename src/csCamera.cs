@@ -9,7 +9,7 @@ public class csCamera : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		fly_camera = transform.FindChild ("3rd_Camera").camera;
-		first_camera = transform.FindChild ("3rd_Camera").camera;
+		first_camera = transform.FindChild ("1st_Camera").camera;
 		}
 	
 	// Update is called once per frame
