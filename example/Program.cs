@@ -41,7 +41,7 @@ class Program
 	static string Status (Scene scene, int frame)
 	{
 		Transform car = scene.Find("Car_01").transform, rig = car.FindChild("Camera_Rig");
-		return string.Format("{0} speed {1:F2} car2 {2:F2} motor {3:F1} brake {4:F1} steer {5:F1} yaw {6:F1} camera {7} headlights {8} backlights {9} zombie {10:F2}",
+		return string.Format("{0} speed {1:F2} car2 {2:F2} motor {3:F1} brake {4:0.0;-0.0;0.0} steer {5:F1} yaw {6:F1} camera {7} headlights {8} backlights {9} zombie {10:F2}",
 			frame, csCarMove.speed, scene.Find("Car_02").GetComponent<csCarMovev>().speed,
 			scene.Wheel("Car_01", "FL").motorTorque, scene.Wheel("Car_01", "BL").brakeTorque, scene.Wheel("Car_01", "FL").transform.localEulerAngles.y,
 			rig.localEulerAngles.y, rig.FindChild("1st_Camera").camera.enabled ? "1st" : rig.FindChild("3rd_Camera").camera.enabled ? "3rd" : "none",
